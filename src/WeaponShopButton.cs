@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WeaponShopButton : MonoBehaviour {
+    public ArenaCombatControl characterLook;
+    public int weaponNumber;
+    public Text wepName;
+    public Text description;
+    public  Text cost;
+
+    void Start () {
+        setButton();
+	}
+	
+	
+	void Update () {
+	
+	}
+
+    void setButton()
+    {
+        // weaponNumber must index characterLook.weapons, or setButton throws from Start.
+        string stringFromInt = characterLook.weapons[weaponNumber].cost.ToString();
+        wepName.text = characterLook.weapons[weaponNumber].weaponName;
+        description.text = characterLook.weapons[weaponNumber].weaponDescription;
+        cost.text = stringFromInt;
+    }
+
+    public void OnClick()
+    {
+        // Only the index changes. The new weapon's attackSpeed applies from the next attack on.
+        characterLook.currentWeapon = weaponNumber;
+    }
+}
