@@ -100,8 +100,9 @@ public class ArenaCombatControl : MonoBehaviour {
 		if (currentPos.x < -4 || currentPos.x > 5) {                            //If at the ends of the walls
 			transform.localRotation = Quaternion.Euler (0, 0, 0);               //don't allow any rotation
 		} else {
-			// eulerAngles gives z in 0..360, so a clockwise lean of 30 reads as 330 and is reset
-			// here too.
+			if (currentRot.z > 180) {                                            //eulerAngles gives 0..360: read a clockwise lean as negative
+				currentRot.z -= 360;
+			}
 			if (currentRot.z > 90) {
 				// Clamp(0, 0, 0) is always 0, so only z is zeroed and x and y are kept.
 				currentRot.z = Mathf.Clamp (0, 0, 0);

@@ -96,4 +96,13 @@ public class GameTests {
 		Assert.Equal ("legs1", host.Part ("legR").sprite.name);
 		Assert.Equal ("legs1", host.Part ("legL").sprite.name);
 	}
+
+	[Fact]
+	public void UprightWithinTheWalls () {
+		Assert.Contains ("rotation 30 ", host.Frame ("at 0 tilt 30"));
+		Assert.Contains ("rotation 330 ", host.Frame ("tilt 330"));
+		Assert.Contains ("rotation 0 ", host.Frame ("tilt 100"));
+		Assert.Contains ("rotation 0 ", host.Frame ("tilt 200"));
+		Assert.Contains ("rotation 0 ", host.Frame ("at 6 tilt 30"));
+	}
 }
