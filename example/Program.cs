@@ -84,13 +84,15 @@ public class Host {
 			case "legs": looks.nextLegs (); break;
 			case "at": player.transform.localPosition = new Vector3 (Number (value), 0, 0); break;
 			case "tilt": player.transform.rotation = Quaternion.Euler (0, 0, Number (value)); break;
+			case "hue": looks.hue = Number (value); looks.setHue (); break;
 			}
 		}
 		SendToAll ("Update");
 
 		Vector2 velocity = player.GetComponent<Rigidbody2D> ().velocity;
 		Animator animator = player.GetComponent<Animator> ();
-		return FormattableString.Invariant ($"velocity {velocity.x} {velocity.y} facing {player.transform.localScale.x} rotation {player.transform.rotation.eulerAngles.z} speed {animator.GetFloat ("speed")} attack {animator.GetBool ("attack")} block {animator.GetBool ("block")} weapon {control.currentWeapon} sprites {string.Join (" ", parts.Select (p => Part (p).sprite.name))}");
+		Color colour = Part ("face").color;
+		return FormattableString.Invariant ($"velocity {velocity.x} {velocity.y} facing {player.transform.localScale.x} rotation {player.transform.rotation.eulerAngles.z} speed {animator.GetFloat ("speed")} attack {animator.GetBool ("attack")} block {animator.GetBool ("block")} weapon {control.currentWeapon} sprites {string.Join (" ", parts.Select (p => Part (p).sprite.name))} colour {colour.r} {colour.g} {colour.b}");
 	}
 
 	static float Number (string text) => float.Parse (text, CultureInfo.InvariantCulture);

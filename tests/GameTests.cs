@@ -105,4 +105,19 @@ public class GameTests {
 		Assert.Contains ("rotation 0 ", host.Frame ("tilt 200"));
 		Assert.Contains ("rotation 0 ", host.Frame ("at 6 tilt 30"));
 	}
+
+	[Theory]
+	[InlineData ("hue 0", 1, 0, 0)]
+	[InlineData ("hue 0.33333334", 0, 1, 0)]
+	public void HueTintsEveryPartAndStays (string line, float r, float g, float b) {
+		host.Frame (line);
+		host.Frame ("face");
+		Assert.Equal ("face1", host.Part ("face").sprite.name);
+		foreach (string part in new[] { "face", "head", "legR", "legL" }) {
+			Color colour = host.Part (part).color;
+			Assert.Equal (r, colour.r, 3);
+			Assert.Equal (g, colour.g, 3);
+			Assert.Equal (b, colour.b, 3);
+		}
+	}
 }

@@ -31,6 +31,20 @@ namespace UnityEngine {
 		static float Wrap (float angle) => (angle % 360 + 360) % 360;
 	}
 
+	public struct Color {
+		public float r, g, b, a;
+		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public static Color white => new Color (1, 1, 1, 1);
+		// Hue from 0 to 1 around the colour wheel
+		public static Color HSVToRGB (float h, float s, float v) {
+			float Channel (float n) {
+				float k = (n + h * 6) % 6;
+				return v - v * s * Math.Max (0, Math.Min (k, Math.Min (4 - k, 1)));
+			}
+			return new Color (Channel (5), Channel (3), Channel (1), 1);
+		}
+	}
+
 	public static class Mathf {
 		public static float Abs (float f) => Math.Abs (f);
 		public static float Clamp (float value, float min, float max) => Math.Clamp (value, min, max);
@@ -125,6 +139,7 @@ namespace UnityEngine {
 
 	public class SpriteRenderer : Component {
 		public Sprite sprite;
+		public Color color = Color.white;
 	}
 
 	public class Collision2D {
