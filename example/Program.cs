@@ -13,7 +13,7 @@ public class Host {
 	public ArenaCombatControl control;
 	public WeaponShopButton[] buttons;
 	public ChooseCharLook looks;
-	static readonly string[] parts = { "face", "head", "legR", "legL" };
+	public static readonly string[] parts = { "face", "head", "legR", "legL" };
 
 	//build the scene, then Awake on every object before any Start
 	public Host () {

@@ -113,7 +113,7 @@ public class GameTests {
 		host.Frame (line);
 		host.Frame ("face");
 		Assert.Equal ("face1", host.Part ("face").sprite.name);
-		foreach (string part in new[] { "face", "head", "legR", "legL" }) {
+		foreach (string part in Host.parts) {
 			Color colour = host.Part (part).color;
 			Assert.Equal (r, colour.r, 3);
 			Assert.Equal (g, colour.g, 3);
