@@ -1,7 +1,6 @@
 // The example: plays the Unity host's part. It builds the scene that the editor would hold from
 // the real classes, runs Awake and Start on every object, then one frame for each line read.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
