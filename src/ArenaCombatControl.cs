@@ -23,7 +23,6 @@ public class ArenaCombatControl : MonoBehaviour {
 	//Updating each frame
 	void Update () {
 		float x = Input.GetAxis("Horizontal");      //Move Horizontal
-		float y = Input.GetAxis("Vertical");        //Move Vertical
 		Movement(x);                                //Call the movementment Function
 		FlipPlayer (x);                             //Check for flips
 		RotatePlayerZaxis(x);                       //Flip according to player rotation position

@@ -20,10 +20,9 @@ public class WeaponShopButton : MonoBehaviour {
     void setButton()
     {
         // weaponNumber must index characterLook.weapons, or setButton throws from Start.
-        string stringFromInt = characterLook.weapons[weaponNumber].cost.ToString();
         wepName.text = characterLook.weapons[weaponNumber].weaponName;
         description.text = characterLook.weapons[weaponNumber].weaponDescription;
-        cost.text = stringFromInt;
+        cost.text = characterLook.weapons[weaponNumber].cost.ToString();
     }
 
     public void OnClick()
