@@ -103,12 +103,12 @@ public class ArenaCombatControl : MonoBehaviour {
 				currentRot.z -= 360;
 			}
 			if (currentRot.z > 90) {
-				// Clamp(0, 0, 0) is always 0, so only z is zeroed and x and y are kept.
-				currentRot.z = Mathf.Clamp (0, 0, 0);
+				// Only z is zeroed; x and y are kept.
+				currentRot.z = 0;
 				transform.rotation = Quaternion.Euler (currentRot);
 			}
 			if (currentRot.z < -90) {
-				currentRot.z = Mathf.Clamp (0, 0, 0);
+				currentRot.z = 0;
 				transform.rotation = Quaternion.Euler (currentRot);
 			}
 		}
