@@ -65,8 +65,9 @@ public class ChooseCharLook : MonoBehaviour {
 	//tint every part of the display with the colour of hue
 	public void setHue(){
 		Transform display = GameObject.Find ("CharacterDisplay").transform;
+		Color colour = Color.HSVToRGB (hue, 1, 1);
 		foreach (string part in new[] { "face", "head", "legR", "legL" }) {
-			display.FindChild (part).GetComponent<SpriteRenderer> ().color = Color.HSVToRGB (hue, 1, 1);
+			display.FindChild (part).GetComponent<SpriteRenderer> ().color = colour;
 		}
 	}
 
